@@ -1,0 +1,66 @@
+using UnityEngine;
+
+public static class GameManager {
+	//! Config
+
+	private static int ScreenWidth = 960;
+	private static int ScreenHeight = 640;
+
+	public static string googleBundleIdentifier = "com.jaldebex.vrtriptospace";
+	
+	//! Game
+	
+	public static string sceneName = "Splash";
+	
+	//! Ads
+	
+	public static int interstitialCount = 0;
+	public static int interstitialMax = 1;
+	
+	//! Preferences
+	
+	public static bool firstRun = true;
+	
+	//! Game
+	
+	public static Enums.GameState gameState = Enums.GameState.start;
+	public static Enums.GameLevel gameLevel = Enums.GameLevel.easy;
+	
+	//! Game
+	
+	public static int health = 100;
+	
+	/// <summary>
+	/// Runs on first use of any GameManager member, so the screen stays awake from then on.
+	/// </summary>
+	static GameManager() {
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
+	}
+	
+	//! Check if the device is a tablet
+	
+	public static bool IsTablet() {
+		bool tablet = false;
+		
+		// Other platforms always count as non-tablets.
+		if(Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.Android) {
+			// Converts pixels to inches, e.g. 1536x2048 at 264 dpi gives 5.8x7.8 inches, a
+			// 9.7-inch diagonal, so it counts as a tablet.
+			float iWidth = Screen.width/ Screen.dpi;
+			float iHeight = Screen.height/ Screen.dpi;
+			double screenDiagonal = Mathf.Sqrt(Mathf.Pow(iWidth, 2) + Mathf.Pow(iHeight, 2));
+			
+			tablet = (screenDiagonal >= 6.0f);
+		}
+		
+		return tablet;
+	}
+	
+	//! AutoResize
+	
+	public static Matrix4x4 AutoResize() {
+		Vector2 scale = new Vector2((float)Screen.width / ScreenHeight, (float)Screen.height / ScreenWidth);
+		return Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3((1.0f * Screen.width) / scale.x, (1.0f * Screen.height) / scale.y, 1.0f));
+	}
+
+}
