@@ -176,10 +176,9 @@ namespace UnityEngine.SceneManagement {
 		internal static List<AsyncOperation> loads = new();
 
 		public static void LoadScene(string sceneName) {
-			foreach(MonoBehaviour behaviour in Player.behaviours) {
-				behaviour.destroyed = true;
+			foreach(MonoBehaviour behaviour in Player.behaviours.ToArray()) {
+				Object.Destroy(behaviour);
 			}
-			Player.behaviours.Clear();
 			loads.Clear();
 			activeScene = sceneName;
 			scenes[sceneName]();
