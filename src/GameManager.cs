@@ -59,8 +59,8 @@ public static class GameManager {
 	//! AutoResize
 	
 	public static Matrix4x4 AutoResize() {
-		Vector2 scale = new Vector2((float)Screen.width / ScreenHeight, (float)Screen.height / ScreenWidth);
-		return Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3((1.0f * Screen.width) / scale.x, (1.0f * Screen.height) / scale.y, 1.0f));
+		Vector2 scale = new Vector2((float)Screen.width / ScreenWidth, (float)Screen.height / ScreenHeight);
+		return Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(scale.x, scale.y, 1.0f));
 	}
 
 }

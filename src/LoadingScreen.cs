@@ -66,12 +66,12 @@ public class LoadingScreen : MonoBehaviour {
 		// Fill width follows progress, e.g. 0.5 gives 200 pixels.
 		GUI.DrawTexture(new Rect(Screen.width/2f-200, Screen.height-200, 400*async.progress, 100), loadingColor);
 		
-		AutoResize();
+		GUI.matrix = AutoResize();
 		
 	}
 	
 	Matrix4x4 AutoResize() {
-		Vector2 scale = new Vector2((float)Screen.width / ScreenHeight, (float)Screen.height / ScreenWidth);
-		return Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3((1.0f * Screen.width) / scale.x, (1.0f * Screen.height) / scale.y, 1.0f));
+		Vector2 scale = new Vector2((float)Screen.width / ScreenWidth, (float)Screen.height / ScreenHeight);
+		return Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(scale.x, scale.y, 1.0f));
 	}
 }

@@ -18,6 +18,8 @@ public class GameTests {
 		Assert.Null(Object.FindObjectOfType<TakeScreenshot>());
 		// Start runs in the first frame, so the splash ends three seconds after it.
 		Player.Frame(0.5f);
+		// The screen is the size that the GUI is laid out for.
+		Assert.Equal(new Vector3(1, 1, 1), GUI.matrix.scale);
 		Player.Frame(2.5f);
 		Assert.Equal("Splash", SceneManager.activeScene);
 		Player.Frame(0.5f);
