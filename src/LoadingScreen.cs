@@ -71,7 +71,6 @@ public class LoadingScreen : MonoBehaviour {
 	}
 	
 	Matrix4x4 AutoResize() {
-		Vector2 scale = new Vector2((float)Screen.width / ScreenWidth, (float)Screen.height / ScreenHeight);
-		return Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(scale.x, scale.y, 1.0f));
+		return Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3((float)Screen.width / ScreenWidth, (float)Screen.height / ScreenHeight, 1.0f));
 	}
 }

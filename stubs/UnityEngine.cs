@@ -27,8 +27,6 @@ namespace UnityEngine {
 		public static float Pow(float f, float p) { return MathF.Pow(f, p); }
 	}
 
-	public record struct Vector2(float x, float y);
-
 	public record struct Vector3(float x, float y, float z) {
 		public static readonly Vector3 zero = new(0, 0, 0), up = new(0, 1, 0);
 		public static Vector3 operator *(Vector3 v, float f) { return new(v.x * f, v.y * f, v.z * f); }
