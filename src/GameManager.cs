@@ -46,9 +46,9 @@ public static class GameManager {
 		if(Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.Android) {
 			// Converts pixels to inches, e.g. 1536x2048 at 264 dpi gives 5.8x7.8 inches, a
 			// 9.7-inch diagonal, so it counts as a tablet.
-			float iWidth = Screen.width/ Screen.dpi;
-			float iHeight = Screen.height/ Screen.dpi;
-			double screenDiagonal = Mathf.Sqrt(Mathf.Pow(iWidth, 2) + Mathf.Pow(iHeight, 2));
+			float widthInches = Screen.width/ Screen.dpi;
+			float heightInches = Screen.height/ Screen.dpi;
+			double screenDiagonal = Mathf.Sqrt(Mathf.Pow(widthInches, 2) + Mathf.Pow(heightInches, 2));
 			
 			tablet = (screenDiagonal >= 6.0f);
 		}
